@@ -85,7 +85,7 @@ namespace DigiSigner
         #endregion
 
         #region Read Config
-        private string ReadConfig()
+        internal static string ReadConfig()
         {
             string unsignedFilePath = "";
 
@@ -120,6 +120,7 @@ namespace DigiSigner
         private void PopulateDataGridView()
         {
             Cursor.Current = Cursors.WaitCursor;
+            dataGridView1.CellFormatting -= dataGridView1_CellFormatting;
             dataGridView1.DataSource = null; dataGridView1.Controls.Clear(); dataGridView1.Columns.Clear();
 
             sServerURL = ReadConfig(); string url = sServerURL;
@@ -653,8 +654,8 @@ namespace DigiSigner
             appearance.Reason = "";
 
             appearance.SetVisibleSignature(new iTextSharp.text.Rectangle(0, 0, 200, 100), reader.NumberOfPages, "Signature");
-            appearance.SignatureRenderingMode = iTextSharp.text.pdf.PdfSignatureAppearance.RenderingMode.DESCRIPTION;
-            MakeSignature.SignDetached(appearance, es, chain, null, null, null, 0, CryptoStandard.CMS);            
+            appearance.Render = PdfSignatureAppearance.SignatureRender.Description;
+            MakeSignature.SignDetached(appearance, es, chain, null, null, null, 0, CryptoStandard.Cms);            
             fs.Close();
             reader.Close();
             stamper.Close();
@@ -672,7 +673,7 @@ namespace DigiSigner
             if (openPDFDialog.ShowDialog() == DialogResult.OK)
             {
                 txtFile.Text = openPDFDialog.FileName;
-                filePath = openPDFDialog.FileName.Replace("\\" + Path.GetFileName(openPDFDialog.FileName), "");
+                filePath = Path.GetDirectoryName(openPDFDialog.FileName);
 
                 fileName = Path.GetFileName(openPDFDialog.FileName);
                 fullFileName = openPDFDialog.FileName;
