@@ -87,17 +87,14 @@ namespace DigiSigner.Tests
             Assert.Equal(steps.Length, next);
         }
 
-        public static void Login(FrmDigiSigner form, string user, string password) =>
-            Drive(() => Click(form, "BtnLogin_Click"), On<frmLogin>(l =>
-            {
-                Get<TextBox>(l, "txtUserName").Text = user;
-                Get<TextBox>(l, "txtPassword").Text = password;
-                Click(l, "btnLogin_Click");
-            }));
-
         public static DataGridView LoginAsClerk(FrmDigiSigner form)
         {
-            Login(form, "clerk", "clerk123");
+            Drive(() => Click(form, "BtnLogin_Click"), On<frmLogin>(l =>
+            {
+                Get<TextBox>(l, "txtUserName").Text = "clerk";
+                Get<TextBox>(l, "txtPassword").Text = "clerk123";
+                Click(l, "btnLogin_Click");
+            }));
             return Get<DataGridView>(form, "dataGridView1");
         }
 
