@@ -112,6 +112,7 @@ namespace DigiSigner
                     }
                 }
             }
+            reader.Close();
             return unsignedFilePath;
         }
         #endregion
@@ -129,6 +130,7 @@ namespace DigiSigner
 
             var client = new RestClient(url); client.Timeout = -1;
             var request = new RestRequest(Method.GET); IRestResponse response = client.Execute(request);
+            if (!response.IsSuccessful) { Cursor.Current = Cursors.Default; MessageBox.Show("Error while loading jobs\n" + (response.ErrorMessage ?? response.StatusDescription)); return; }
 
             JavaScriptSerializer serializer = new JavaScriptSerializer();
             List<Job> Data = serializer.Deserialize<List<Job>>(response.Content);
@@ -219,15 +221,15 @@ namespace DigiSigner
             {
                 if (dataGridView1.Rows[e.RowIndex].Cells[3].Value == "Red")
                 {
-                    e.Value = Drawing.Image.FromStream(redImg);
+                    redImg.Position = 0; e.Value = Drawing.Image.FromStream(redImg);
                 }
                 else if (dataGridView1.Rows[e.RowIndex].Cells[3].Value == "Yellow")
                 {
-                    e.Value = Drawing.Image.FromStream(yellowImg);
+                    yellowImg.Position = 0; e.Value = Drawing.Image.FromStream(yellowImg);
                 }
                 else if (dataGridView1.Rows[e.RowIndex].Cells[3].Value == "Green")
                 {
-                    e.Value = Drawing.Image.FromStream(greenImg);
+                    greenImg.Position = 0; e.Value = Drawing.Image.FromStream(greenImg);
 
                     DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell)dataGridView1.Rows[e.RowIndex].Cells["checkBoxColumn"];
 
@@ -589,6 +591,7 @@ namespace DigiSigner
                 request.AddFile("signed_file", signedFileName);
 
                 IRestResponse response = client.Execute(request);
+                if (!response.IsSuccessful) { throw new Exception(response.ErrorMessage ?? response.StatusDescription); }
 
                 return true;
             }
@@ -615,6 +618,7 @@ namespace DigiSigner
                 MessageBox.Show("Please select pdf file.");
                 return;
             }
+            fullFileName = txtFile.Text; filePath = Path.GetDirectoryName(fullFileName);
 
             IList<Org.BouncyCastle.X509.X509Certificate> chain = new List<Org.BouncyCastle.X509.X509Certificate>();
             X509Chain ch = new X509Chain();
@@ -641,6 +645,7 @@ namespace DigiSigner
             {
                 if (field.Key == "Signature")
                 {
+                    reader.Close();
                     MessageBox.Show("The file is already signed, please select unsigned file.");
                     return;
                 }

@@ -36,6 +36,19 @@ namespace DigiSigner.Tests
         }
 
         [Fact]
+        public void JobList_WhenTheServerAnswersAnError_SaysSoAndListsNothing()
+        {
+            using (var form = Ui.Open())
+            {
+                var grid = Ui.LoginAsClerk(form);
+                var said = new List<string>();
+                Ui.WithServer("http://localhost:8080/moved/", () => Ui.Drive(() => Ui.Get<RadioButton>(form, "rdbImport").Checked = true, Ui.Message(said)));
+                Assert.Equal(new[] { "Error while loading jobs\nNot Found" }, said);
+                Assert.Equal(0, grid.RowCount);
+            }
+        }
+
+        [Fact]
         public void SelectAll_SkipsSubmittedRows_AndFollowsTheRowBoxes()
         {
             using (var form = Ui.Open())

@@ -74,6 +74,20 @@ namespace DigiSigner.Tests
         }
 
         [Fact]
+        public void SignAndUpload_WhenTheServerRefusesTheFile_SaysSo()
+        {
+            using (var form = Ui.Open())
+            {
+                var grid = Ui.LoginAsClerk(form);
+                Ui.ChooseCertificate(form);
+                grid.Rows[0].Cells["checkBoxColumn"].Value = true;
+                var said = new List<string>();
+                Ui.WithServer("http://localhost:8080/moved/", () => said = Say(form, "BtnSign_Click"));
+                Assert.Matches("^Error while uploading file .*E1001_Signed\\.txt\nNot Found$", Assert.Single(said));
+            }
+        }
+
+        [Fact]
         public void SignAndUpload_WithNoRowChecked_AsksForOne()
         {
             using (var form = Ui.Open())
@@ -103,6 +117,9 @@ namespace DigiSigner.Tests
                 {
                     Ui.ChooseCertificate(form);
                     Browse(form, Path.Combine(dir, "invoice.pdf"));
+                    // Sign & Upload in between leaves the PDF that Browse picked as the one to sign.
+                    Ui.LoginAsClerk(form).Rows[0].Cells["checkBoxColumn"].Value = true;
+                    Assert.Equal(new[] { "1 file(s) has been signed and uploaded." }, Say(form, "BtnSign_Click"));
                     var said = Say(form, "BtnSignPDF_Click");
                     Assert.StartsWith("File has been signed and stored as \n" + dir, Assert.Single(said));
 

@@ -98,6 +98,15 @@ namespace DigiSigner.Tests
             return Get<DataGridView>(form, "dataGridView1");
         }
 
+        // Runs act with server.config naming another server address, then puts the shipped file back.
+        public static void WithServer(string url, Action act)
+        {
+            string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.config"), shipped = File.ReadAllText(config);
+            File.WriteAllText(config, "<configuration><serverURL>" + url + "</serverURL></configuration>");
+            try { act(); }
+            finally { File.WriteAllText(config, shipped); }
+        }
+
         public static string Column(DataGridView grid, string name) =>
             string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[name].Value));
 
