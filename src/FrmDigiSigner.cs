@@ -87,33 +87,33 @@ namespace DigiSigner
         #region Read Config
         internal static string ReadConfig()
         {
-            string unsignedFilePath = "";
+            string serverURL = "";
 
-            string filePath1 = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.config");
+            string configFilePath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "server.config");
 
-            if (!File.Exists(filePath1))
+            if (!File.Exists(configFilePath))
             {
                 MessageBox.Show("Config file not found.");
                 return "";
             }
 
-            Xml.XmlTextReader reader = new Xml.XmlTextReader(filePath1);
+            Xml.XmlTextReader reader = new Xml.XmlTextReader(configFilePath);
             reader.XmlResolver = null;
 
             while (reader.Read())
             {
                 if (reader.IsStartElement())
                 {
-                    switch (reader.Name.ToString())
+                    switch (reader.Name)
                     {
                         case "serverURL":
-                            unsignedFilePath = reader.ReadString();
+                            serverURL = reader.ReadString();
                             break;
                     }
                 }
             }
             reader.Close();
-            return unsignedFilePath;
+            return serverURL;
         }
         #endregion
 
