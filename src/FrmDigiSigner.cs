@@ -258,10 +258,10 @@ namespace DigiSigner
             int w = width / 2;
             int h = height / 2;
 
-            int custColumnSize = Math.Min(w, h);
+            int diameter = Math.Min(w, h);
 
             g.CompositingMode = Drawing.Drawing2D.CompositingMode.SourceCopy;
-            g.DrawEllipse(p, x, y, custColumnSize, custColumnSize);
+            g.DrawEllipse(p, x, y, diameter, diameter);
 
             Drawing.Brush bb = new Drawing.SolidBrush(clr);
             g.FillEllipse(bb, x, y, w, h);
