@@ -413,37 +413,37 @@ namespace DigiSigner
 
             Cursor.Current = Cursors.WaitCursor;
 
-            int x = 0; int y = 0;
+            int selectedCount = 0; int uploadedCount = 0;
             
             for (int i = 0; i <= dataGridView1.RowCount - 1; i++)
             {
                 if (Convert.ToBoolean(dataGridView1.Rows[i].Cells["checkBoxColumn"].EditedFormattedValue) == true)
                 {
-                    x++;
+                    selectedCount++;
                     if (DownloadFile(i))
                     {
                         if (SignFile())
                         {
                             if (UploadFile(dataGridView1.Rows[i].Cells["job_id"].Value.ToString()))
                             {
-                                y++;
+                                uploadedCount++;
                             }
                         }
                     }
                    
                 }
             }
-            if (x == 0)
+            if (selectedCount == 0)
             {
                 Cursor.Current = Cursors.Default;
                 MessageBox.Show("Please select atleast one file.");
             }
             else
             {
-                if (y > 0)
+                if (uploadedCount > 0)
                 {
                     Cursor.Current = Cursors.Default;
-                    MessageBox.Show(y.ToString() + " file(s) has been signed and uploaded.");
+                    MessageBox.Show(uploadedCount.ToString() + " file(s) has been signed and uploaded.");
                     PopulateDataGridView();
                 }
             }
