@@ -147,7 +147,7 @@ namespace DigiSigner
                     {
                         if (cmbFilter.SelectedItem.ToString().ToUpper() == "Today".ToUpper())
                         {
-                            if (Data[i].generated_date.ToString() != "" && DateTime.TryParse(Data[i].generated_date.ToString(), out DateTime parsedFromDate))
+                            if (Data[i].generated_date != "" && DateTime.TryParse(Data[i].generated_date, out DateTime parsedFromDate))
                             {
                                 if (parsedFromDate != DateTime.Now.Date)
                                 {
@@ -496,12 +496,10 @@ namespace DigiSigner
                 X509Certificate2 cert = enumerator.Current;
                 if (cert.HasPrivateKey)
                 {                 
-                    if (cert.SignatureAlgorithm.FriendlyName.ToString().ToLower().Contains("sha256"))
+                    if (cert.SignatureAlgorithm.FriendlyName.ToLower().Contains("sha256"))
                     {
                         certClient = cert;
                         string sSubject = certClient.Subject;
-                        string sValidFrom = certClient.GetEffectiveDateString();
-                        string sValidTo = certClient.GetExpirationDateString();              
 
                         if (sSubject.ToLower().Contains("postalcode"))
                         {
@@ -534,11 +532,9 @@ namespace DigiSigner
                 }
 
                 SHA256Managed sh = new SHA256Managed();
-                System.Text.Encoding enc = System.Text.Encoding.UTF8;
-                enc = System.Text.Encoding.GetEncoding(1252);
+                System.Text.Encoding enc = System.Text.Encoding.GetEncoding(1252);
 
-                string inputString = string.Empty;
-                inputString = File.ReadAllText(fullFileName, enc).TrimEnd("\r\n".ToCharArray());
+                string inputString = File.ReadAllText(fullFileName, enc).TrimEnd("\r\n".ToCharArray());
 
                 byte[] input = System.Text.Encoding.ASCII.GetBytes(inputString);
                 byte[] hashValue = sh.ComputeHash(input);
@@ -707,7 +703,7 @@ namespace DigiSigner
                     certClient = objfrmCertificate.CertClient;
                     if (certClient != null)
                     {
-                        txtCertificate.Text = certClient.Subject.Split(',')[0].ToString().Replace("CN=", "") + ". Serial Number=" + certClient.SerialNumber + ". Issued By=" + certClient.Issuer.Split(',')[0].ToString().Replace("CN=", "");
+                        txtCertificate.Text = certClient.Subject.Split(',')[0].Replace("CN=", "") + ". Serial Number=" + certClient.SerialNumber + ". Issued By=" + certClient.Issuer.Split(',')[0].Replace("CN=", "");
                     }
                 }
             }
