@@ -37,7 +37,7 @@ namespace DigiSigner
         }
 
         #region Form Load
-        private void Form1_Load(object sender, EventArgs e)
+        private void FrmDigiSigner_Load(object sender, EventArgs e)
         {
             createCircle(Color.FromArgb(255, 0, 0)).Save(redImg, ImageFormat.Bmp);
             createCircle(Color.FromArgb(255, 255, 0)).Save(yellowImg, ImageFormat.Bmp);
